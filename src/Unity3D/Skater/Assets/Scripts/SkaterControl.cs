@@ -3,6 +3,14 @@ using System.Collections;
 
 public partial class SkaterControl : MonoBehaviour {
 	
+	void OnEnable() {
+		ChartboostManager.didClickInterstitialEvent += didClickInterstitialEvent;
+	}
+	
+	void OnDisable() {
+		ChartboostManager.didClickInterstitialEvent -= didClickInterstitialEvent;
+	}
+	
 	void didClickInterstitialEvent(string location) {
 		Debug.Log ("didClickInterstitialEvent: " + location);
 		AdHelper.ShowingChartboostAd = false;
