@@ -15,39 +15,42 @@ public static class Program {
 	public static void Main(string[] args) {
 		string[] size = (args.Length > 1 ? args[1] : "1136x640").Split('x');
 		Host.SetScreen(int.Parse(size[0]), int.Parse(size[1]));
-		Scenes.Register();
-		Application.LoadLevel(args.Length > 0 ? args[0] : GlobalSettings.SCENE_MENU_A);
-		Host.Frame(0);
-		Host.Frame(frameSeconds);
-		
+		Start(args.Length > 0 ? args[0] : GlobalSettings.SCENE_MENU_A);
 		string line;
-		while((line = Console.ReadLine()) != null) {
-			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if(words.Length == 0)
-				continue;
-			if(words[0] == "tap") {
-				Host.Tap(float.Parse(words[1]), float.Parse(words[2]));
-				Host.Frame(frameSeconds);
-			}
-			else if(words[0] == "key") {
-				Host.Key(Enum.Parse<KeyCode>(words[1]));
-				Host.Frame(frameSeconds);
-			}
-			else if(words[0] == "wait") {
-				Wait(float.Parse(words[1]));
-			}
-			else if(words[0] == "show") {
-				Show();
-			}
-			else {
-				Console.WriteLine("unknown command: " + line);
-			}
-		}
+		while((line = Console.ReadLine()) != null)
+			Run(line);
 	}
 	
-	public static void Wait(float seconds) {
-		for(int i = 0; i < Math.Round(seconds / frameSeconds); i++)
+	// loads the scene and runs its first frame
+	public static void Start(string scene) {
+		Scenes.Register();
+		Application.LoadLevel(scene);
+		Host.Frame(0);
+		Host.Frame(frameSeconds);
+	}
+	
+	public static void Run(string command) {
+		string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if(words.Length == 0)
+			return;
+		if(words[0] == "tap") {
+			Host.Tap(float.Parse(words[1]), float.Parse(words[2]));
 			Host.Frame(frameSeconds);
+		}
+		else if(words[0] == "key") {
+			Host.Key(Enum.Parse<KeyCode>(words[1]));
+			Host.Frame(frameSeconds);
+		}
+		else if(words[0] == "wait") {
+			for(int i = 0; i < Math.Round(float.Parse(words[1]) / frameSeconds); i++)
+				Host.Frame(frameSeconds);
+		}
+		else if(words[0] == "show") {
+			Show();
+		}
+		else {
+			Console.WriteLine("unknown command: " + command);
+		}
 	}
 	
 	static void Show() {

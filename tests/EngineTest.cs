@@ -16,6 +16,7 @@ public abstract class EngineTest {
 		Host.objects.Clear();
 		Host.SetScreen(1136, 640);
 		GlobalSettings.soundEnabled = true;
+		GlobalSettings.soundVolume = 100;
 		GlobalSettings.soundMenuMusic = null;
 		GlobalSettings.purchasedPreviously = false;
 		System.Console.SetOut(output);
