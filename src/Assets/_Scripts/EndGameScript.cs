@@ -155,9 +155,9 @@ titleMeshShadow.text = titleMesh.text;
         }
     }
     
-    void ShowGUIButton(Transform buttonToHide) {
-        if(buttonToHide.position.x < -200) {
-            buttonToHide.position = new Vector3(buttonToHide.position.x + 99999, buttonToHide.position.y, buttonToHide.position.z);
+    void ShowGUIButton(Transform buttonToShow) {
+        if(buttonToShow.position.x < -200) {
+            buttonToShow.position = new Vector3(buttonToShow.position.x + 99999, buttonToShow.position.y, buttonToShow.position.z);
         }
     }
 	
