@@ -79,7 +79,7 @@ public class ScriptTests : EngineTest {
 	public void BoulderKeepsItsSpeedOnFlatGroundAndNeverPassesItsMaximum() {
 		Boulder boulder = Add<Boulder>("Boulder");
 		Host.Frame(1);
-		boulder.currentTileSlope = 360; // a flat tile (Tile.flatTileAngle)
+		boulder.currentTileSlope = Tile.flatTileAngle;
 		Host.Frame(1);
 		Assert.Equal(45, boulder.GetVelocity().x);
 		boulder.currentTileSlope = 90;
